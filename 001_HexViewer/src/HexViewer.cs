@@ -9,11 +9,10 @@ using System.Globalization;
 using DevExpress.Utils;
 using System.Collections.Generic;
 using System.Text;
-using GuidMapping;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
 
-namespace HexViewer
+namespace HexEditorControl
 {
     /// <summary>
     /// One panel that shows a byte array in a read-only HexBox. Its status bar shows the offset and

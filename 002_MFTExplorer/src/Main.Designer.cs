@@ -58,7 +58,8 @@ namespace MFTExplorer
             this.tpOverview = new DevExpress.XtraTab.XtraTabPage();
             this.txtOverview = new DevExpress.XtraEditors.MemoEdit();
             this.tpDetails = new DevExpress.XtraTab.XtraTabPage();
-            this.hexViewer1 = new HexEditorControl.HexViewer(new byte[0], 0, 0);
+            this.hexViewer1 = new HexEditorControl.HexViewer();
+            this.hexViewer1.UpdateRawBytes(new byte[0], 0, 0);
             this.splashScreenManager1 = new DevExpress.XtraSplashScreen.SplashScreenManager(this, typeof(global::MFTExplorer.WaitForm1), true, true);
             this.skinBarSubItem1 = new DevExpress.XtraBars.SkinBarSubItem();
             ((System.ComponentModel.ISupportInitialize)(this.barManager1)).BeginInit();
