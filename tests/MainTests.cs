@@ -71,6 +71,7 @@ namespace Tests
         [Fact]
         public void ClosingSavesTheSettingsWhateverTheAnswer() => Ui.Run(() =>
         {
+            File.Delete(SettingsPath);
             try
             {
                 using (var main = Open())

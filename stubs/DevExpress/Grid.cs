@@ -13,7 +13,7 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace DevExpress.XtraGrid
 {
-    /// <summary>A read-only grid whose columns its GridView makes from the row type when DataSource is set.</summary>
+    /// <summary>A read-only grid whose GridView makes its columns from the row type of the first DataSource.</summary>
     public class GridControl : DataGridView
     {
         public GridControl()
@@ -33,7 +33,6 @@ namespace DevExpress.XtraGrid
             get => base.DataSource;
             set
             {
-                base.DataSource = null;
                 MainView.MakeColumns(value);
                 base.DataSource = value;
             }
@@ -141,11 +140,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void BestFitColumns() => _grid.AutoResizeColumns();
 
+        /// <summary>Columns are made once, from the first data source; later ones keep them and their formats.</summary>
         internal void MakeColumns(object dataSource)
         {
-            _grid.Columns.Clear();
-            Columns.Clear();
-            if (dataSource == null)
+            if (dataSource == null || Columns.Count > 0)
             {
                 return;
             }
