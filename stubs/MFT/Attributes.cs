@@ -44,10 +44,10 @@ namespace MFT.Attributes
         }
 
         public AttributeType AttributeType { get; }
-        public string Name { get; }
-        public bool IsResident { get; }
-        public int AttributeId { get; }
-        public ulong ContentSize { get; }
+        internal string Name { get; }
+        internal bool IsResident { get; }
+        internal int AttributeId { get; }
+        internal ulong ContentSize { get; }
         internal int ContentOffset { get; }
 
         internal static Attribute Read(byte[] data, int offset)

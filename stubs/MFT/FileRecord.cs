@@ -49,9 +49,9 @@ namespace MFT
 
         /// <summary>The record's slot in the file: its offset / 1024.</summary>
         public uint EntryNumber { get; }
-        public ushort SequenceNumber { get; }
-        public ushort HardLinkCount { get; }
-        public ulong BaseRecordEntryNumber { get; }
+        internal ushort SequenceNumber { get; }
+        internal ushort HardLinkCount { get; }
+        internal ulong BaseRecordEntryNumber { get; }
         public List<Attribute> Attributes { get; } = new List<Attribute>();
 
         /// <summary>Freeing a record raises its sequence number, so a free record is known by the one before.</summary>
