@@ -241,12 +241,6 @@ namespace Be.Windows.Forms
             _dragging = false;
         }
 
-        protected override void OnMouseWheel(MouseEventArgs e)
-        {
-            base.OnMouseWheel(e);
-            SetFirstLine(_scrollBar.Value - Math.Sign(e.Delta) * 3);
-        }
-
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

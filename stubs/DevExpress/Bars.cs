@@ -187,13 +187,6 @@ namespace DevExpress.XtraBars
                 menu.DropDownItems.Add(name, null, (s, e) => UserLookAndFeel.Default.SkinName = name);
             }
 
-            menu.DropDownOpening += (s, e) =>
-            {
-                foreach (ToolStripMenuItem item in menu.DropDownItems)
-                {
-                    item.Checked = item.Text == UserLookAndFeel.Default.ActiveSkinName;
-                }
-            };
             return menu;
         }
     }
