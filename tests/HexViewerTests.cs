@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Be.Windows.Forms;
@@ -97,6 +98,33 @@ namespace Tests
 
                 GoTo(viewer, "12");
                 Assert.Equal(12L, Box(viewer).SelectionStart);
+            }
+        });
+
+        [Fact]
+        public void ExportWritesTheWholeBufferToTheChosenFile() => Ui.Run(() =>
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            var path = Path.Combine(folder, "record.bin");
+            try
+            {
+                using (var form = new Form())
+                {
+                    var viewer = Show(form);
+                    Select(viewer, 4, 3);
+                    Ui.WhenModal(dialog =>
+                    {
+                        dialog.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = path;
+                        Ui.ClickButton(dialog, "Save");
+                    });
+                    Box(viewer).ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Export bytes to file").PerformClick();
+                    Assert.Equal(Bytes, File.ReadAllBytes(path));
+                    Assert.Equal($"Exported bytes to '{path}'", Caption(viewer, "txtStatus"));
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         });
 

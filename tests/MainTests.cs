@@ -102,6 +102,27 @@ namespace Tests
         });
 
         [Fact]
+        public void HelpAboutShowsTheNameAndVersionUntilOk() => Ui.Run(() =>
+        {
+            using (var main = Open())
+            {
+                Form about = null;
+                string text = null;
+                Ui.WhenModal(box =>
+                {
+                    about = box;
+                    text = string.Join("\n", box.Controls.OfType<Label>().Select(l => l.Text));
+                    Ui.ClickButton(box, "&OK");
+                });
+                Ui.Item(main, "About").PerformClick();
+                Assert.IsType<About>(about);
+                Assert.Contains("MFT Explorer", text);
+                Assert.Contains(Application.ProductVersion, text);
+                Assert.False(about.Visible);
+            }
+        });
+
+        [Fact]
         public void LoadingFillsTheTreeAndListsTheRoot() => Ui.Run(() =>
         {
             using (var main = Load(out var tree))
