@@ -34,9 +34,12 @@ namespace Tests
 
         private static string Caption(HexViewer viewer, string item) => Ui.Field<BarStaticItem>(viewer, item).Caption;
 
+        private static void ClickMenu(HexViewer viewer, string item) =>
+            Box(viewer).ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
+
         private static string Copy(HexViewer viewer, string item)
         {
-            Box(viewer).ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
+            ClickMenu(viewer, item);
             return Clipboard.GetText();
         }
 
@@ -117,7 +120,7 @@ namespace Tests
                         dialog.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = path;
                         Ui.ClickButton(dialog, "Save");
                     });
-                    Box(viewer).ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Export bytes to file").PerformClick();
+                    ClickMenu(viewer, "Export bytes to file");
                     Assert.Equal(Bytes, File.ReadAllBytes(path));
                     Assert.Equal($"Exported bytes to '{path}'", Caption(viewer, "txtStatus"));
                 }
