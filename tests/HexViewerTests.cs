@@ -101,6 +101,10 @@ namespace Tests
 
                 GoTo(viewer, "12");
                 Assert.Equal(12L, Box(viewer).SelectionStart);
+
+                viewer.UpdateRawBytes(null);
+                GoTo(viewer, "0");
+                Assert.Equal((0L, 0L), (Box(viewer).SelectionStart, Box(viewer).SelectionLength));
             }
         });
 
@@ -114,15 +118,24 @@ namespace Tests
                 using (var form = new Form())
                 {
                     var viewer = Show(form);
-                    Select(viewer, 4, 3);
-                    Ui.WhenModal(dialog =>
+                    void Export(string file)
                     {
-                        dialog.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = path;
-                        Ui.ClickButton(dialog, "Save");
-                    });
-                    ClickMenu(viewer, "Export bytes to file");
+                        Ui.WhenModal(dialog =>
+                        {
+                            dialog.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = file;
+                            Ui.ClickButton(dialog, "Save");
+                        });
+                        ClickMenu(viewer, "Export bytes to file");
+                    }
+
+                    Select(viewer, 4, 3);
+                    Export(path);
                     Assert.Equal(Bytes, File.ReadAllBytes(path));
                     Assert.Equal($"Exported bytes to '{path}'", Caption(viewer, "txtStatus"));
+
+                    viewer.UpdateRawBytes(null);
+                    Export(path + ".empty");
+                    Assert.Empty(File.ReadAllBytes(path + ".empty"));
                 }
             }
             finally

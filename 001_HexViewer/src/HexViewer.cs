@@ -145,7 +145,7 @@ namespace HexEditorControl
 
             this.btnExportBytes.ItemClick += (ss, ee) =>
                                                  {
-                                                     var sfd = new SaveFileDialog
+                                                     using var sfd = new SaveFileDialog
                                                                    {
                                                                        Filter = "Binary file|*.bin"
                                                                    };
@@ -156,8 +156,9 @@ namespace HexEditorControl
                                                      }
 
                                                      // The whole buffer is written, not just the
-                                                     // selection. An existing file is overwritten.
-                                                     File.WriteAllBytes(sfd.FileName, this.RawBytes);
+                                                     // selection; with none loaded, the file is empty.
+                                                     // An existing file is overwritten.
+                                                     File.WriteAllBytes(sfd.FileName, this.RawBytes ?? new byte[0]);
                                                      this.txtStatus.Caption = $"Exported bytes to '{sfd.FileName}'";
                                                  };
 
@@ -209,9 +210,10 @@ namespace HexEditorControl
                                                              // empty entry, leaves the view where it was.
                                                              if (long.TryParse(val, out offsetToGoto))
                                                              {
-                                                                 // An offset equal to Length passes this check.
-                                                                 // Anything larger is ignored without a message.
-                                                                 if (offsetToGoto > this.RawBytes.Length)
+                                                                 // A negative offset, or one at or past the end of
+                                                                 // the buffer (none loaded counts as empty), is
+                                                                 // ignored without a message.
+                                                                 if (offsetToGoto < 0 || offsetToGoto >= (this.RawBytes?.Length ?? 0))
                                                                  {
                                                                      return;
                                                                  }
@@ -297,7 +299,7 @@ namespace HexEditorControl
         private static DialogResult ShowInputDialog(ref string input)
         {
             var size = new Size(250, 70);
-            var inputBox = new XtraForm
+            using var inputBox = new XtraForm
                                {
                                    StartPosition = FormStartPosition.CenterParent,
                                    TopLevel = true,
