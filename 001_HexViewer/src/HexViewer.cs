@@ -271,13 +271,11 @@ namespace HexEditorControl
             // the captions and the interpreter window keep their previous values.
             if (rawBytes == null)
             {
-                var dbn = new DynamicByteProvider(new byte[0]);
-                this.hexBox.ByteProvider = dbn;
+                this.hexBox.ByteProvider = new DynamicByteProvider(new byte[0]);
                 return;
             }
 
-            var db = new DynamicByteProvider(this.RawBytes);
-            this.hexBox.ByteProvider = db;
+            this.hexBox.ByteProvider = new DynamicByteProvider(this.RawBytes);
             this.hexBox.SelectionStart = initialOffset;
             this.hexBox.SelectionLength = length;
 

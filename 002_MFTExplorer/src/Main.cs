@@ -142,8 +142,8 @@ namespace MFTExplorer
 
             gvMain.SelectionChanged += (ss, ee) =>
             {
-                var right = (FileInfoAbstract)gvMain.GetFocusedRow();
-                if (right == null)
+                var selectedFile = (FileInfoAbstract)gvMain.GetFocusedRow();
+                if (selectedFile == null)
                 {
                     return;
                 }
@@ -151,10 +151,10 @@ namespace MFTExplorer
                 // Live records are searched first, then free ones. SingleOrDefault yields a pair
                 // with a null Value when neither holds the key, and it throws if a key appears
                 // twice.
-                var fileFileRecord = _mft.FileRecords.SingleOrDefault(t => t.Key == right.FileRecordKey);
+                var fileFileRecord = _mft.FileRecords.SingleOrDefault(t => t.Key == selectedFile.FileRecordKey);
                 if (fileFileRecord.Value == null)
                 {
-                    fileFileRecord = _mft.FreeFileRecords.SingleOrDefault(t => t.Key == right.FileRecordKey);
+                    fileFileRecord = _mft.FreeFileRecords.SingleOrDefault(t => t.Key == selectedFile.FileRecordKey);
                 }
 
                 var ads = fileFileRecord.Value.GetAlternateDataStreams();
@@ -163,8 +163,8 @@ namespace MFTExplorer
                 rowIsDeleted.Properties.Value = fileFileRecord.Value.IsDeleted();
                 rowIsDirectory.Properties.Value = fileFileRecord.Value.IsDirectory();
                 rowHasADS.Properties.Value = ads.Any();
-                rowTimestomped.Properties.Value = right.Timestomped;
-                rowCopied.Properties.Value = right.Copied;
+                rowTimestomped.Properties.Value = selectedFile.Timestomped;
+                rowCopied.Properties.Value = selectedFile.Copied;
 
                 // KeyValuePair formats as "[key, value]", using the record's own ToString for the
                 // value.
@@ -199,13 +199,11 @@ namespace MFTExplorer
                 // Records are assumed to be a fixed 1024 bytes. For example, entry 5 starts at
                 // offset 5120. The product is computed in uint, so the offset wraps for entry
                 // numbers of 4194304 and above.
-                var recordLength = entryNumber * 1024;
-                br.BaseStream.Seek(recordLength, SeekOrigin.Begin);
+                var recordOffset = entryNumber * 1024;
+                br.BaseStream.Seek(recordOffset, SeekOrigin.Begin);
                 // ReadBytes returns fewer than 1024 bytes, or none, when the offset is at or near
                 // the end of the file.
-                var rawBytes = br.ReadBytes(1024);
-
-                return rawBytes;
+                return br.ReadBytes(1024);
             }
         }
 
@@ -401,10 +399,10 @@ namespace MFTExplorer
             txtOverview.Text = dirFileRecord.ToString();
             hexViewer1.UpdateRawBytes(GetFileRecordBytes(dirFileRecord.Value.EntryNumber), 0, 0);
 
-            var counts = _fileList.Count(t => t.IsDir);
+            var dirCount = _fileList.Count(t => t.IsDir);
 
-            txtDirCount.Caption = $@"{counts:N0}";
-            txtFileCount.Caption = $@"{_fileList.Count - counts:N0}";
+            txtDirCount.Caption = $@"{dirCount:N0}";
+            txtFileCount.Caption = $@"{_fileList.Count - dirCount:N0}";
 
             gcContents.DataSource = _fileList;
 
@@ -578,10 +576,10 @@ namespace MFTExplorer
         {
             var parts = key.Split('-');
 
-            var seqNum = int.Parse(parts[0]);
-            var entry = int.Parse(parts[1]);
+            var entry = int.Parse(parts[0]);
+            var seqNum = int.Parse(parts[1]);
 
-            return $"{seqNum:X8}-{entry:X8}";
+            return $"{entry:X8}-{seqNum:X8}";
         }
     }
 }
